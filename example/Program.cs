@@ -5,6 +5,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 var room = new Bedroom();
 string line;
@@ -77,7 +78,7 @@ while ((line = Console.ReadLine()) != null)
     }
 
     var codes = Enumerable.Range(0, 7).Select(x => GameMaster.buttonArray[1, x]);
-    var outlined = Enumerable.Range(0, 7).Where(x => room.slots[x].GetComponent<UnityEngine.UI.Outline>().effectDistance.x > 0);
+    var outlined = Enumerable.Range(0, 7).Where(x => room.slots[x].GetComponent<Outline>().effectDistance.x > 0);
     var flags = typeof(BedRoom).GetFields().Where(f => (bool)f.GetValue(GameMaster.BedRoomClass)).Select(f => f.Name);
     Console.WriteLine("slots " + string.Join(" ", codes) + " | outlined " + string.Join(" ", outlined.Select(x => x.ToString()).DefaultIfEmpty("-"))
         + " | images " + string.Join(" ", room.images.Select(i => i.sprite?.name ?? "-"))

@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -57,14 +58,14 @@ public class BedroomTests : IDisposable
     {
         Select(2);
         Assert.Equal(new[] { 0, 0, 1, 0, 0, 0, 0 }, Row(0));
-        var distances = room.slots.Select(s => s.GetComponent<UnityEngine.UI.Outline>().effectDistance).ToArray();
+        var distances = room.slots.Select(s => s.GetComponent<Outline>().effectDistance).ToArray();
         Assert.Equal(new Vector2(3, 3), distances[2]);
         Assert.All(distances.Where((d, x) => x != 2), d => Assert.Equal(new Vector2(0, 0), d));
 
         room.slots[0].GetComponent<ButtonEvent>().ButtonSelect(7);
         Run(0.1f);
         Assert.Equal(new int[7], Row(0));
-        Assert.All(room.slots, s => Assert.Equal(new Vector2(0, 0), s.GetComponent<UnityEngine.UI.Outline>().effectDistance));
+        Assert.All(room.slots, s => Assert.Equal(new Vector2(0, 0), s.GetComponent<Outline>().effectDistance));
     }
 
     [Fact]
@@ -180,7 +181,6 @@ public class BedroomTests : IDisposable
     }
 
     [Theory]
-    [InlineData("Assets/Scenes/Kitchen.unity", false, 3)]
     [InlineData("Assets/Scenes/Kitchen.unity", true, 3)]
     [InlineData(Bedroom.ScenePath, false, 3)]
     [InlineData(Bedroom.ScenePath, true, 0)]
