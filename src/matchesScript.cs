@@ -38,13 +38,13 @@ public class matchesScript : MonoBehaviour
     }
     void OnMouseDown()
     {
-        Destroy(this.gameObject);
         // Row 1 of buttonArray holds item codes for the seven slots; 0 marks an empty slot. If
-        // every slot is full, the item is lost because the object is already destroyed.
+        // every slot is full, the object stays, so a later click can take it.
         for (int x = 0; x < 7; x++)
         {
             if (GameMaster.buttonArray[1, x] == 0)
             {
+                Destroy(this.gameObject);
                 GameMaster.buttonArray[1, x] = matches_Index;
                 return;
             }

@@ -35,13 +35,12 @@ public class pictureKeyScipt : MonoBehaviour
     }
     void OnMouseDown()
     {
-        Destroy(this.gameObject);
-        // First empty slot wins; with all seven slots full the key is destroyed without being
-        // stored.
+        // First empty slot wins; with all seven slots full the key stays where it is.
         for (int x = 0; x < 7; x++)
         {
             if (GameMaster.buttonArray[1, x] == 0)
             {
+                Destroy(this.gameObject);
                 GameMaster.buttonArray[1, x] = pictureKey_index;
                 return;
             }

@@ -59,13 +59,12 @@ public class trenGiuongScript : MonoBehaviour
         }
         else if (GameMaster.isOK == true && roomsprite.sprite.name == "chuaLay" && isDalay == false)
         {
-            roomsprite.sprite = daLay; // replace chuaLay sprite to daLay sprite
-            // If no slot is free, isDalay stays false and the sprite remains daLay; later clicks
-            // then do not match either branch.
+            // If no slot is free, the sprite stays chuaLay, so a later click tries again.
             for (int x = 0; x < 7; x++)
             {
                 if (GameMaster.buttonArray[1, x] == 0) // condition to "0" which mean it doesnt exist
                 {
+                    roomsprite.sprite = daLay; // replace chuaLay sprite to daLay sprite
                     GameMaster.buttonArray[1, x] = vatChung_index;// 7 will be created
                     isDalay = true;
                     StartCoroutine(backToStart());// call BackToStart

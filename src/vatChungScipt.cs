@@ -36,13 +36,12 @@ public class vatChungScipt : MonoBehaviour
     }
     void OnMouseDown()
     {
-        Destroy(this.gameObject);
-        // First empty slot wins; with all seven slots full the item is destroyed without being
-        // stored.
+        // First empty slot wins; with all seven slots full the item stays where it is.
         for (int x = 0; x < 7; x++)
         {
             if (GameMaster.buttonArray[1, x] == 0)
             {
+                Destroy(this.gameObject);
                 GameMaster.buttonArray[1, x] = vatChung_index;
                 return;
             }

@@ -161,23 +161,16 @@ public class BedroomTests : IDisposable
     public void APickupGoesToTheFirstEmptySlotAndLeavesTheRoom(string name, int code)
     {
         var pickup = new[] { room.matches, room.pictureKey, room.vatChung }.First(o => o.name == name);
-        GameMaster.buttonArray[1, 0] = 1;
-        pickup.SendMessage("OnMouseDown");
-        pickup.SendMessage("OnMouseDown");
-        Assert.Equal(new[] { 1, code, 0, 0, 0, 0, 0 }, Row(1));
-    }
-
-    [Fact]
-    public void APickupClickedWithEverySlotFullIsLost()
-    {
         for (int x = 0; x < 7; x++)
         {
             GameMaster.buttonArray[1, x] = 1;
         }
-        room.matches.SendMessage("OnMouseDown");
-        GameMaster.buttonArray[1, 6] = 0;
-        room.matches.SendMessage("OnMouseDown");
-        Assert.Equal(0, GameMaster.buttonArray[1, 6]);
+        pickup.SendMessage("OnMouseDown");
+        GameMaster.buttonArray[1, 1] = 0;
+        GameMaster.buttonArray[1, 2] = 0;
+        pickup.SendMessage("OnMouseDown");
+        pickup.SendMessage("OnMouseDown");
+        Assert.Equal(new[] { 1, code, 0, 1, 1, 1, 1 }, Row(1));
     }
 
     [Theory]
@@ -218,6 +211,27 @@ public class BedroomTests : IDisposable
         Run(0.2f);
         Assert.Equal("BanDau", room.bedSprite.sprite.name);
         Assert.Equal(new[] { 1, 7, 0, 0, 0, 0, 0 }, Row(1));
+    }
+
+    [Fact]
+    public void TheBedKeepsTheVatChungUntilASlotIsFree()
+    {
+        GameMaster.isOK = true;
+        for (int x = 0; x < 7; x++)
+        {
+            GameMaster.buttonArray[1, x] = 1;
+        }
+        room.bed.SendMessage("OnMouseDown");
+        Run(0.1f);
+        room.bed.SendMessage("OnMouseDown");
+        Run(0.1f);
+        Assert.Equal("chuaLay", room.bedSprite.sprite.name);
+
+        GameMaster.buttonArray[1, 6] = 0;
+        room.bed.SendMessage("OnMouseDown");
+        Run(0.1f);
+        Assert.Equal("daLay", room.bedSprite.sprite.name);
+        Assert.Equal(7, GameMaster.buttonArray[1, 6]);
     }
 
     [Theory]
