@@ -16,7 +16,7 @@ public class itemBar_GoDown : MonoBehaviour
     /// <summary>
     /// SmoothDamp state; it must persist between frames for the easing to carry on.
     /// </summary>
-    Vector3 buttonVelocity = Vector3.zero;
+    Vector3 itemBarVelocity = Vector3.zero;
     float smoothTime = 0.2f;
     [SerializeField]
     private float xx = 150, yy = 210;
@@ -58,7 +58,7 @@ public class itemBar_GoDown : MonoBehaviour
             yPosition = yy;
         }
         Vector3 goToPosition = new Vector3(itemBar.localPosition.x, yPosition, itemBar.localPosition.z);
-        itemBar.localPosition = Vector3.SmoothDamp(itemBar.localPosition, goToPosition, ref buttonVelocity, smoothTime);
+        itemBar.localPosition = Vector3.SmoothDamp(itemBar.localPosition, goToPosition, ref itemBarVelocity, smoothTime);
     }
 
     /// <summary>
