@@ -31,7 +31,7 @@ public class matchesScript : MonoBehaviour
         {
             return;
         }
-        if ((GameMaster.BedRoomClass.isDoorClose == false))
+        if (GameMaster.BedRoomClass.isDoorClose == false)
         {
             Destroy(this.gameObject);
         }

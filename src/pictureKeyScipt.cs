@@ -28,7 +28,7 @@ public class pictureKeyScipt : MonoBehaviour
         {
             return;
         }
-        if ((GameMaster.BedRoomClass.isDoorClose == false))
+        if (GameMaster.BedRoomClass.isDoorClose == false)
         {
             Destroy(this.gameObject);
         }

@@ -29,7 +29,7 @@ public class vatChungScipt : MonoBehaviour
         {
             return;
         }
-        if ((GameMaster.BedRoomClass.isDoorClose == false))
+        if (GameMaster.BedRoomClass.isDoorClose == false)
         {
             Destroy(this.gameObject);
         }
